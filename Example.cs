@@ -7,7 +7,7 @@ public static class Example
 	public static void Build ()
 	{
 		new GameObject ("Snake").AddComponent<AudioSource> ().gameObject.AddComponent<Snake> ();
-		new GameObject ("Sphere").AddComponent<SphereDetection> ().transform.position = new Vector3 (20, 0, 0);
+		new GameObject ("Sphere").AddComponent<Collider> ().gameObject.AddComponent<SphereDetection> ().transform.position = new Vector3 (20, 0, 0);
 		foreach (var x in new[] { 21, 23 })
 			new GameObject (x == 21 ? "Near" : "Far").AddComponent<Collider> ().gameObject.AddComponent<Rigidbody> ().transform.position = new Vector3 (x, 0, 0);
 		var wall = new GameObject ("Wall");

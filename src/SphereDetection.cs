@@ -17,8 +17,8 @@ public class SphereDetection : MonoBehaviour {
 		for (int i = 0; i < cols.Length; i++) {
 			
 			print(cols[i].gameObject.name);
-			// Every collider within radius 2 needs a rigidbody, since its velocity is set upward.
-			cols [i].gameObject.transform.rigidbody.velocity = new Vector3 (0, 1, 0);
+			if (cols [i].gameObject.transform.rigidbody != null)
+				cols [i].gameObject.transform.rigidbody.velocity = new Vector3 (0, 1, 0);
      
 		
 		}
