@@ -18,7 +18,7 @@ public class Snake : MonoBehaviour
 
 	public float Rate = 0.6f;
 
-	private Vector3 Counters = new Vector3();
+	private Vector3 Head = new Vector3();
 	
 	// Use this for initialization
 	void Start ()
@@ -67,21 +67,21 @@ public class Snake : MonoBehaviour
 		GameObject body_part = GameObject.CreatePrimitive (PrimitiveType.Cube);
 		// The head moves one cell per tick; wrapping keeps each coordinate in -7..7, matching the
 		// apple's range.
-		Counters += Axes;
+		Head += Axes;
 	
-		if (Counters.x > 7)
-			Counters.x = -7;
-		else if (Counters.x < -7)
-			Counters.x = 7;
-		else if (Counters.y > 7)
-			Counters.y = -7;
-		else if (Counters.y < -7)
-			Counters.y = 7;
-		else if (Counters.z > 7)
-			Counters.z = -7;
-		else if (Counters.z < -7)
-			Counters.z = 7;
-		body_part.transform.position = Counters;
+		if (Head.x > 7)
+			Head.x = -7;
+		else if (Head.x < -7)
+			Head.x = 7;
+		else if (Head.y > 7)
+			Head.y = -7;
+		else if (Head.y < -7)
+			Head.y = 7;
+		else if (Head.z > 7)
+			Head.z = -7;
+		else if (Head.z < -7)
+			Head.z = 7;
+		body_part.transform.position = Head;
 		
 		body.AddFirst (body_part);
 		
